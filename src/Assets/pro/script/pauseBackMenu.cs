@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class pauseBackMenu : MonoBehaviour {
+	
+	void OnClick () 
+	{
+		Application.LoadLevel("newmenu");
+	}
+}

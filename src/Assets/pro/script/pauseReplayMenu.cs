@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class pauseReplayMenu : MonoBehaviour {
+	
+	void OnClick () 
+	{
+		GameObject.Find("pause").SendMessage("ReplayLevel");
+	}
+}

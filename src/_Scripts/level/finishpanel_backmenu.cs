@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class finishpanel_backmenu : MonoBehaviour
+{
+
+	void OnClick ()
+	{
+		GameObject.Find ("btn_replay").SendMessage ("BackThema");
+		Application.LoadLevel ("newmenu");
+	}
+}
