@@ -164,6 +164,7 @@ public class lvPanel : MonoBehaviour {
         switch (no)
         {
             case 1:
+            {
                 TweenPosition _tp1 = p1.GetComponent<TweenPosition>();
                 _tp1.from = new Vector3(0, 1200, 0);
                 _tp1.to = new Vector3(0, 0, 0);
@@ -189,7 +190,9 @@ public class lvPanel : MonoBehaviour {
                 }
                 
                 break;
+            }
             case 2:
+            {
                 if (p1E)
                 {
                     TweenPosition _tp1 = p1.GetComponent<TweenPosition>();
@@ -215,6 +218,7 @@ public class lvPanel : MonoBehaviour {
                     _tp3.Play(true);
                 }
                 break;
+            }
             case 3:
                 
                 TweenPosition _tp2n = p2.GetComponent<TweenPosition>();

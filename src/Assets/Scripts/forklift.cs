@@ -153,12 +153,12 @@ public class forklift : MonoBehaviour {
         if (carspeedlimit > cSpeed) {
             tekerOnSol.motorTorque = -(tourq * Input.GetAxis("Vertical"));
             tekerOnSag.motorTorque = -(tourq * Input.GetAxis("Vertical"));
-            tekerOnSag.motorTorque = -(tourq * Input.GetAxis("Vertical"));
+            tekerArkaSag.motorTorque = -(tourq * Input.GetAxis("Vertical"));
             tekerArkaSol.motorTorque = -(tourq * Input.GetAxis("Vertical"));
         } else {
             tekerOnSol.motorTorque = 0.0f;
             tekerOnSag.motorTorque = 0.0f;
-            tekerOnSag.motorTorque = 0.0f;
+            tekerArkaSag.motorTorque = 0.0f;
             tekerArkaSol.motorTorque = 0.0f;
         }
 

@@ -70,6 +70,7 @@ public class finishpanel : MonoBehaviour
 	/// </summary>
 	public void ShowStars (int levelNo, ulong time, int thema)
 	{
+		lng = PlayerPrefs.GetInt ("LANG", 0);
 		GameObject.Find ("lbSucc").GetComponent<UILabel> ().text = LNG.LNG_TABLE [lng, 7];
 		GameObject.Find ("labelSN").GetComponent<UILabel> ().text = time.ToString ("000") + "\"";
 		star1.SetActive (false);

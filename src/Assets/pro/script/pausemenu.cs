@@ -52,6 +52,7 @@ public class pausemenu : MonoBehaviour {
 	private void ExternContinue()
 	{
 		pauseView.SetActive(false);
+		state = false;
 		
 		Light lgh = GameObject.Find("Directional light").GetComponent<Light>();
 		lgh.intensity = 0.8f;

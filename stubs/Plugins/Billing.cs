@@ -1,0 +1,61 @@
+// Stand-in for the Google Play billing plug-in: it answers unpaid; only a test's own call may mark a product paid.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class GooglePurchase
+{
+	public string productId;
+	public string purchaseState = "Purchased";
+}
+
+public class GoogleSkuInfo
+{
+}
+
+public static class GoogleIABManager
+{
+	public static event Action billingSupportedEvent;
+	public static event Action<string> billingNotSupportedEvent;
+	public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
+	public static event Action<string> queryInventoryFailedEvent;
+	public static event Action<string, string> purchaseCompleteAwaitingVerificationEvent;
+	public static event Action<GooglePurchase> purchaseSucceededEvent;
+	public static event Action<string> purchaseFailedEvent;
+
+	internal static void BillingSupported() { if (billingSupportedEvent != null) billingSupportedEvent(); }
+	internal static void InventoryQueried(List<GooglePurchase> purchases) { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(purchases, new List<GoogleSkuInfo>()); }
+	internal static void PurchaseSucceeded(GooglePurchase purchase) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase); }
+	internal static void PurchaseFailed(string error) { if (purchaseFailedEvent != null) purchaseFailedEvent(error); }
+}
+
+public static class GoogleIAB
+{
+	/// The products paid for. Nothing here pays: only a test's own call adds to it.
+	public static HashSet<string> paidForTest = new HashSet<string>();
+
+	public static void init(string publicKey)
+	{
+		Debug.Log("Billing init");
+		GoogleIABManager.BillingSupported();
+	}
+
+	public static void queryInventory(string[] skus)
+	{
+		Debug.Log("Billing inventory query: " + string.Join(", ", skus));
+		List<GooglePurchase> purchases = new List<GooglePurchase>();
+		foreach (string sku in skus)
+			if (paidForTest.Contains(sku))
+				purchases.Add(new GooglePurchase { productId = sku });
+		GoogleIABManager.InventoryQueried(purchases);
+	}
+
+	public static void purchaseProduct(string sku)
+	{
+		Debug.Log("Billing purchase asked: " + sku);
+		if (paidForTest.Contains(sku))
+			GoogleIABManager.PurchaseSucceeded(new GooglePurchase { productId = sku });
+		else
+			GoogleIABManager.PurchaseFailed("unpaid: " + sku);
+	}
+}
