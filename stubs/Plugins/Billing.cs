@@ -13,7 +13,8 @@ public class GoogleSkuInfo
 {
 }
 
-public static class GoogleIABManager
+/// Receives the store's answers, as the plug-in's manager object does: each arrives at the next frame.
+public class GoogleIABManager : MonoBehaviour
 {
 	public static event Action billingSupportedEvent;
 	public static event Action<string> billingNotSupportedEvent;
@@ -23,10 +24,25 @@ public static class GoogleIABManager
 	public static event Action<GooglePurchase> purchaseSucceededEvent;
 	public static event Action<string> purchaseFailedEvent;
 
-	internal static void BillingSupported() { if (billingSupportedEvent != null) billingSupportedEvent(); }
-	internal static void InventoryQueried(List<GooglePurchase> purchases) { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(purchases, new List<GoogleSkuInfo>()); }
-	internal static void PurchaseSucceeded(GooglePurchase purchase) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase); }
-	internal static void PurchaseFailed(string error) { if (purchaseFailedEvent != null) purchaseFailedEvent(error); }
+	static Queue<Action> answers = new Queue<Action>();
+
+	static void Later(Action answer)
+	{
+		if (GameObject.Find("GoogleIABManager") == null)
+			new GameObject("GoogleIABManager").AddComponent<GoogleIABManager>();
+		answers.Enqueue(answer);
+	}
+
+	void Update()
+	{
+		while (answers.Count > 0)
+			answers.Dequeue()();
+	}
+
+	internal static void BillingSupported() { Later(() => { if (billingSupportedEvent != null) billingSupportedEvent(); }); }
+	internal static void InventoryQueried(List<GooglePurchase> purchases) { Later(() => { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(purchases, new List<GoogleSkuInfo>()); }); }
+	internal static void PurchaseSucceeded(GooglePurchase purchase) { Later(() => { if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase); }); }
+	internal static void PurchaseFailed(string error) { Later(() => { if (purchaseFailedEvent != null) purchaseFailedEvent(error); }); }
 }
 
 public static class GoogleIAB

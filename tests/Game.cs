@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// Each test starts from a fresh run: no stored preferences, no input, and drives the player's commands.
+public abstract class Game : IDisposable
+{
+	readonly TextWriter console = Console.Out;
+	protected readonly StringWriter output = new StringWriter();
+
+	protected Game()
+	{
+		Host.scenes = Scenes.Find;
+		Host.quit = false;
+		Host.touches.Clear();
+		Host.keysHeld.Clear();
+		Host.axes.Clear();
+		Input.acceleration = Input.mousePosition = new Vector3(0, 0, 0);
+		Application.platform = RuntimePlatform.Android;
+		PlayerPrefs.DeleteAll();
+		GoogleIAB.paidForTest.Clear();
+		Console.SetOut(output);
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+	}
+
+	protected static void Run(params string[] lines)
+	{
+		foreach (string line in lines)
+			Commands.Run(line);
+	}
+
+	protected static GameObject Find(string path)
+	{
+		return GameObject.Find(path);
+	}
+
+	protected static T Get<T>(string path) where T : Component
+	{
+		return GameObject.Find(path).GetComponent<T>();
+	}
+
+	protected static string Text(string path)
+	{
+		return Get<UILabel>(path).text;
+	}
+
+	protected static string Sprite(string path)
+	{
+		return Get<UISprite>(path).spriteName;
+	}
+
+	protected static Vector3 At(string path)
+	{
+		return Find(path).transform.localPosition;
+	}
+
+	protected static WheelCollider Wheel(string path)
+	{
+		return Get<WheelCollider>(path);
+	}
+}
