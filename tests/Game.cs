@@ -14,6 +14,8 @@ public abstract class Game : IDisposable
 
 	protected Game()
 	{
+		// The scripts' real-time timers must not wait behind the test runner's own threads.
+		System.Threading.ThreadPool.SetMinThreads(8, 8);
 		Host.scenes = Scenes.Find;
 		Host.quit = false;
 		Host.touches.Clear();
