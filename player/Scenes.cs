@@ -301,16 +301,20 @@ public static class Scenes
 		menu.thema03 = themes[2].gameObject;
 	}
 
-	static WheelCollider[] Wheels(GameObject car, Transform[] models)
+	/// Sets the script's public field, as the scene file did.
+	static void Set(Component script, string field, object value)
 	{
-		string[] names = { "OnSol", "OnSag", "ArkaSol", "ArkaSag" };
-		WheelCollider[] wheels = new WheelCollider[4];
-		for (int i = 0; i < 4; i++)
+		script.GetType().GetField(field).SetValue(script, value);
+	}
+
+	/// Four wheel colliders and four model wheels, under the names that the vehicles' scripts give them.
+	static void Wheels(Component vehicle)
+	{
+		foreach (string wheel in new[] { "OnSol", "OnSag", "ArkaSol", "ArkaSag" })
 		{
-			wheels[i] = Obj("teker" + names[i], car).AddComponent<WheelCollider>();
-			models[i] = Obj("modelTeker" + names[i], car).transform;
+			Set(vehicle, "teker" + wheel, Obj("teker" + wheel, vehicle.gameObject).AddComponent<WheelCollider>());
+			Set(vehicle, "modelTeker" + wheel, Obj("modelTeker" + wheel, vehicle.gameObject).transform);
 		}
-		return wheels;
 	}
 
 	/// Theme 1 gokart ("T1_"), 2 jeep ("T2_"), 3 forklift ("T3_").
@@ -408,39 +412,23 @@ public static class Scenes
 			Obj("kaldirim", null, -20, 0, 550).tag = "kaldirim";
 		}
 
-		Transform[] models = new Transform[4];
 		GameObject car = Obj(new[] { "gokart_car", "jeep", "forklift" }[theme - 1], null, 0, 0, 500);
 		car.AddComponent<Rigidbody>();
 		car.AddComponent<BoxCollider>();
 		for (int i = 0; i < (theme == 3 ? 5 : 3); i++)
 			car.AddComponent<AudioSource>();
-		WheelCollider[] wheels = Wheels(car, models);
-		if (theme == 1)
-		{
-			CarControl c = car.AddComponent<CarControl>();
-			c.tekerOnSol = wheels[0]; c.tekerOnSag = wheels[1]; c.tekerArkaSol = wheels[2]; c.tekerArkaSag = wheels[3];
-			c.modelTekerOnSol = models[0]; c.modelTekerOnSag = models[1]; c.modelTekerArkaSol = models[2]; c.modelTekerArkaSag = models[3];
-			c.level = level;
-			c.finishpanel = finishObj;
-			c.gameover = gameover;
-		}
-		else if (theme == 2)
+		Component vehicle = car.AddComponent(new[] { "CarControl", "CarControlJeep", "forklift" }[theme - 1]);
+		Wheels(vehicle);
+		Set(vehicle, "level", level);
+		Set(vehicle, "finishpanel", finishObj);
+		Set(vehicle, "gameover", gameover);
+		if (theme == 2)
 		{
 			car.tag = "jeep";
-			CarControlJeep c = car.AddComponent<CarControlJeep>();
-			c.tekerOnSol = wheels[0]; c.tekerOnSag = wheels[1]; c.tekerArkaSol = wheels[2]; c.tekerArkaSag = wheels[3];
-			c.modelTekerOnSol = models[0]; c.modelTekerOnSag = models[1]; c.modelTekerArkaSol = models[2]; c.modelTekerArkaSag = models[3];
-			c.level = level;
-			c.finishpanel = finishObj;
-			c.gameover = gameover;
-
 			GameObject traffic = Obj("trafficCar", null, 30, 0, 520);
 			traffic.AddComponent<Rigidbody>();
-			Transform[] trafficModels = new Transform[4];
-			WheelCollider[] trafficWheels = Wheels(traffic, trafficModels);
 			animasyoncar a = traffic.AddComponent<animasyoncar>();
-			a.tekerOnSol = trafficWheels[0]; a.tekerOnSag = trafficWheels[1]; a.tekerArkaSol = trafficWheels[2]; a.tekerArkaSag = trafficWheels[3];
-			a.modelTekerOnSol = trafficModels[0]; a.modelTekerOnSag = trafficModels[1]; a.modelTekerArkaSol = trafficModels[2]; a.modelTekerArkaSag = trafficModels[3];
+			Wheels(a);
 			GameObject start = Obj("carTrigger", null, 10, 0, 510);
 			start.AddComponent<BoxCollider>();
 			start.AddComponent<caranmTrigger>()._car = a;
@@ -461,15 +449,9 @@ public static class Scenes
 			up.from = lift.transform.localPosition;
 			up.to = new Vector3(0, 10, 560);
 		}
-		else
+		else if (theme == 3)
 		{
-			forklift f = car.AddComponent<forklift>();
-			f.tekerOnSol = wheels[0]; f.tekerOnSag = wheels[1]; f.tekerArkaSol = wheels[2]; f.tekerArkaSag = wheels[3];
-			f.modelTekerOnSol = models[0]; f.modelTekerOnSag = models[1]; f.modelTekerArkaSol = models[2]; f.modelTekerArkaSag = models[3];
-			f.level = level;
-			f.finishpanel = finishObj;
-			f.gameover = gameover;
-			f.paletTween = Tween<TweenPosition>(Obj("palet", car, 0, 0.7669046f, 3.450415f), car, null);
+			Set(vehicle, "paletTween", Tween<TweenPosition>(Obj("palet", car, 0, 0.7669046f, 3.450415f), car, null));
 			GameObject load = Obj("yuk", car, 0, 1, 3.45f);
 			load.tag = "yuk";
 			load.AddComponent<BoxCollider>();
@@ -488,7 +470,7 @@ public static class Scenes
 	static void Test()
 	{
 		Camera ui = UICamera();
-		Target("wheel", null, "direksiyon", 125, 125, 250, 250);
+		Target("wheel", null, "direksiyon", 125, 125, 240, 240);
 		Target("brake", null, "fren", 580, 60, 150, 100);
 		GameObject testObj = Obj("test");
 		UISlider sensitive = Obj("sensitive", testObj).AddComponent<UISlider>();
