@@ -41,11 +41,9 @@ public static class Scenes
 		return go;
 	}
 
-	static UILabel Label(string name, GameObject parent, string text = "")
+	static UILabel Label(string name, GameObject parent)
 	{
-		UILabel label = Obj(name, parent).AddComponent<UILabel>();
-		label.text = text;
-		return label;
+		return Obj(name, parent).AddComponent<UILabel>();
 	}
 
 	/// A button of the new menu: standartcontrol sends its message to "mainmenu".
@@ -56,12 +54,11 @@ public static class Scenes
 		return go;
 	}
 
-	static UIImageButton ImageButton(GameObject go, string sprite)
+	static void ImageButton(GameObject go, string sprite)
 	{
 		go.AddComponent<UISprite>().spriteName = sprite;
 		UIImageButton button = go.AddComponent<UIImageButton>();
 		button.normalSprite = button.hoverSprite = button.pressedSprite = button.disabledSprite = sprite;
-		return button;
 	}
 
 	static T Tween<T>(GameObject go, GameObject receiver, string call, int group = 0) where T : UITweener

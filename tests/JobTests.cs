@@ -391,11 +391,13 @@ public class JobTests : Game
 		UserPrefs.SetInt("coins", -42);
 		UserPrefs.SetFloat("volume", 0.25f);
 		UserPrefs.SetString("name", "Şoför");
+		UserPrefs.SetString("empty", "");
 		Assert.False(PlayerPrefs.HasKey("coins"));
 		Assert.DoesNotContain(PlayerPrefs.values.Values, v => v.ToString().Contains("42") || v.ToString().Contains("Şoför"));
 		Assert.Equal(-42, UserPrefs.GetInt("coins"));
 		Assert.Equal(0.25f, UserPrefs.GetFloat("volume"));
 		Assert.Equal("Şoför", UserPrefs.GetString("name"));
+		Assert.Equal("", UserPrefs.GetString("empty", "unset"));
 
 		PlayerPrefs.SetInt("plain", 7);
 		Assert.False(UserPrefs.HasKey("plain"));

@@ -41,6 +41,8 @@ namespace UnityEngine
 				any = false;
 				foreach (MonoBehaviour b in Running().Where(b => !b.started))
 				{
+					if (!Live(b))
+						continue;
 					b.started = any = true;
 					Call(b, "Start");
 				}
@@ -50,12 +52,18 @@ namespace UnityEngine
 					w.Step(Time.deltaTime);
 			foreach (string message in new[] { "Update", "OnGUI" })
 				foreach (MonoBehaviour b in Running())
-					if (b.started && b.enabled && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject))
+					if (b.started && Live(b))
 						Call(b, message);
 			touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
 			for (int i = 0; i < touches.Count; i++)
 				touches[i] = new Touch { fingerId = touches[i].fingerId, position = touches[i].position, phase = TouchPhase.Stationary };
 			keysDown.Clear();
+		}
+
+		/// Still enabled on an active object of the scene: an earlier script of the frame may have hidden or removed it.
+		static bool Live(MonoBehaviour b)
+		{
+			return b.enabled && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject);
 		}
 
 		static List<MonoBehaviour> Running()
