@@ -42,7 +42,7 @@ public static class Commands
 
 	static void Do(string[] w)
 	{
-		GameObject go;
+		GameObject go, other;
 		switch (w[0])
 		{
 			case "load":
@@ -92,12 +92,12 @@ public static class Commands
 					go.GetComponent<UISlider>().sliderValue = F(w[2]);
 				break;
 			case "collide":
-				if ((go = Active(w[1])) != null && Active(w[2]) != null)
-					go.SendMessage("OnCollisionEnter", new Collision(GameObject.Find(w[2])));
+				if ((go = Active(w[1])) != null && (other = Active(w[2])) != null)
+					go.SendMessage("OnCollisionEnter", new Collision(other));
 				break;
 			case "trigger":
-				if ((go = Active(w[1])) != null && Active(w[2]) != null)
-					go.SendMessage("OnTriggerEnter", GameObject.Find(w[2]).GetComponent<Collider>());
+				if ((go = Active(w[1])) != null && (other = Active(w[2])) != null)
+					go.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
 				break;
 			case "platform":
 				Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), w[1], true);

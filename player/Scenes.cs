@@ -7,8 +7,6 @@ using UnityEngine;
 
 public static class Scenes
 {
-	static GameObject uiCamera;
-
 	/// The builder of a scene, or null when there is none of that name.
 	public static Action Find(string name)
 	{
@@ -71,14 +69,6 @@ public static class Scenes
 		return tween;
 	}
 
-	static TweenPosition Move(GameObject go, GameObject receiver, string call, float fromY, float toY, int group = 0)
-	{
-		TweenPosition tween = Tween<TweenPosition>(go, receiver, call, group);
-		tween.from = new Vector3(go.transform.localPosition.x, fromY);
-		tween.to = new Vector3(go.transform.localPosition.x, toY);
-		return tween;
-	}
-
 	static GameObject Target(string name, GameObject parent, string tag, float x, float y, float width, float height)
 	{
 		GameObject go = Obj(name, parent, x, y);
@@ -89,8 +79,16 @@ public static class Scenes
 
 	static Camera UICamera()
 	{
-		uiCamera = Obj("UICamera", null, 400, 240, -10);
-		return uiCamera.AddComponent<Camera>();
+		return Obj("UICamera", null, 400, 240, -10).AddComponent<Camera>();
+	}
+
+	/// The sound slider and its value label (sound_value), which gets the slider's changes.
+	static void SoundSlider(GameObject parent)
+	{
+		UISlider slider = Obj("soundSlider", parent).AddComponent<UISlider>();
+		UILabel value = Label("soundValue", parent);
+		value.gameObject.AddComponent<sound_value>().slider = slider;
+		slider.eventReceiver = value.gameObject;
 	}
 
 	static void NewMenu()
@@ -154,10 +152,7 @@ public static class Scenes
 		Label("sound_label", setting);
 		Label("language_label", setting);
 		Label("controls_label", setting);
-		UISlider soundSlider = Obj("soundSlider", setting).AddComponent<UISlider>();
-		UILabel soundValue = Label("soundValue", setting);
-		soundValue.gameObject.AddComponent<sound_value>().slider = soundSlider;
-		soundSlider.eventReceiver = soundValue.gameObject;
+		SoundSlider(setting);
 
 		GameObject loadingSlider = Hidden(Obj("loadingSlider"));
 		loadingSlider.AddComponent<UISlider>();
@@ -217,8 +212,13 @@ public static class Scenes
 	/// Two tweens on the object: group 1 opens it, group 2 closes it, each calling "OnFinish" on it.
 	static void OpenClose(GameObject go, float shownY, float hiddenY)
 	{
-		Move(go, go, "OnFinish", hiddenY, shownY, 1);
-		Move(go, go, "OnFinish", shownY, hiddenY, 2);
+		float x = go.transform.localPosition.x;
+		TweenPosition open = Tween<TweenPosition>(go, go, "OnFinish", 1);
+		open.from = new Vector3(x, hiddenY);
+		open.to = new Vector3(x, shownY);
+		TweenPosition close = Tween<TweenPosition>(go, go, "OnFinish", 2);
+		close.from = open.to;
+		close.to = open.from;
 	}
 
 	static void OldMenu()
@@ -274,10 +274,7 @@ public static class Scenes
 		GameObject panelsoundObj = Obj("panelsound", null, 1200, 10);
 		panelsoundObj.AddComponent<panelsound>();
 		Tween<TweenPosition>(panelsoundObj, null, null);
-		UISlider soundSlider = Obj("soundSlider", panelsoundObj).AddComponent<UISlider>();
-		UILabel soundValue = Label("soundValue", panelsoundObj);
-		soundValue.gameObject.AddComponent<sound_value>().slider = soundSlider;
-		soundSlider.eventReceiver = soundValue.gameObject;
+		SoundSlider(panelsoundObj);
 		GameObject panellanguageObj = Obj("panellanguage", null, 1200, 10);
 		panellanguageObj.AddComponent<panellanguage>();
 		Tween<TweenPosition>(panellanguageObj, null, null);
@@ -332,7 +329,7 @@ public static class Scenes
 		cc.MainCam = cams[0];
 		cc.Camera1 = cams[1];
 		cc.Camera2 = cams[2];
-		cc.NGuiCamera = uiCamera;
+		cc.NGuiCamera = ui.gameObject;
 
 		GameObject wheelControl = Obj("direksiyonControl");
 		GameObject wheel = Target("direksiyon", wheelControl, "direksiyon", 125, 125, 250, 250);

@@ -39,10 +39,10 @@ public class GoogleIABManager : MonoBehaviour
 			answers.Dequeue()();
 	}
 
-	internal static void BillingSupported() { Later(() => { if (billingSupportedEvent != null) billingSupportedEvent(); }); }
-	internal static void InventoryQueried(List<GooglePurchase> purchases) { Later(() => { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(purchases, new List<GoogleSkuInfo>()); }); }
-	internal static void PurchaseSucceeded(GooglePurchase purchase) { Later(() => { if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase); }); }
-	internal static void PurchaseFailed(string error) { Later(() => { if (purchaseFailedEvent != null) purchaseFailedEvent(error); }); }
+	internal static void BillingSupported() { Later(() => billingSupportedEvent?.Invoke()); }
+	internal static void InventoryQueried(List<GooglePurchase> purchases) { Later(() => queryInventorySucceededEvent?.Invoke(purchases, new List<GoogleSkuInfo>())); }
+	internal static void PurchaseSucceeded(GooglePurchase purchase) { Later(() => purchaseSucceededEvent?.Invoke(purchase)); }
+	internal static void PurchaseFailed(string error) { Later(() => purchaseFailedEvent?.Invoke(error)); }
 }
 
 public static class GoogleIAB
