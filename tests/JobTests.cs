@@ -310,6 +310,10 @@ public class JobTests : Game
 		Assert.Equal(new Vector3(0, 0, 0), At("pLevelSelect"));
 		Assert.NotNull(Find("lv_30"));
 		Assert.Equal(0, PlayerPrefs.GetInt("REPLAYTHEMA"));
+		Run("click backButton", "frames 60");
+		Assert.Equal(new Vector3(-300, 0, 0), At("thema02"));
+		Run("click backButton", "frames 60");
+		Assert.Null(Find("backButton"));
 	}
 
 	[Fact]

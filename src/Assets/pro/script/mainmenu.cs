@@ -96,7 +96,7 @@ public class mainmenu : MonoBehaviour {
 			break;
 		case 1:
 
-			pStartStatus = true;
+			backButton.SetActive(true);
 			activeThema = 2;
 			mState = 2;
 			for(int i=1; i != 26; i++)
@@ -110,7 +110,7 @@ public class mainmenu : MonoBehaviour {
 			OpenClose_ParkingLogo(false);
 			break;
 		case 2:
-			pStartStatus = true;
+			backButton.SetActive(true);
 			activeThema = 1;
 			mState = 2;
 			for(int i=1; i != 31; i++)
@@ -124,7 +124,7 @@ public class mainmenu : MonoBehaviour {
 			OpenClose_ParkingLogo(false);
 			break;
 		case 3:
-			pStartStatus = true;
+			backButton.SetActive(true);
 			activeThema = 3;
 			mState = 2;
 			for(int i=1; i != 21; i++)
