@@ -1,4 +1,4 @@
-// The player's commands (shared/SCENES.md): each stands for a user's tap, touch, key or move, or prints what a screen would show.
+// The player's commands (README.md): each stands for a user's tap, touch, key or move, or prints what a screen would show.
 using System;
 using System.Diagnostics;
 using System.Globalization;
@@ -22,7 +22,7 @@ public static class Commands
 		}
 		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
 		{
-			Console.WriteLine("? " + line.Trim() + " (see shared/SCENES.md for the commands)");
+			Console.WriteLine("? " + line.Trim() + " (see README.md for the commands)");
 		}
 		return w[0] != "quit";
 	}
@@ -96,7 +96,7 @@ public static class Commands
 					go.SendMessage("OnCollisionEnter", new Collision(other));
 				break;
 			case "trigger":
-				if ((go = Active(w[1])) != null && (other = Active(w[2])) != null)
+				if ((go = Active(w[1])) != null && (other = Active(w[2])) != null && go.GetComponent<Collider>() != null)
 					go.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
 				break;
 			case "platform":

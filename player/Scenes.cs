@@ -421,6 +421,7 @@ public static class Scenes
 			car.tag = "jeep";
 			GameObject traffic = Obj("trafficCar", null, 30, 0, 520);
 			traffic.AddComponent<Rigidbody>();
+			traffic.AddComponent<BoxCollider>();
 			animasyoncar a = traffic.AddComponent<animasyoncar>();
 			Wheels(a);
 			GameObject start = Obj("carTrigger", null, 10, 0, 510);
