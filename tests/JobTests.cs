@@ -185,17 +185,6 @@ public class JobTests : Game
 		Assert.True(Host.quit);
 	}
 
-	/// A finger round the wheel from the top, clockwise, a step a frame.
-	static void TurnWheel(int steps)
-	{
-		for (int i = 0; i <= steps; i++)
-		{
-			double angle = (90 - i * 10) * System.Math.PI / 180;
-			Run(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch 1 {0} {1} {2}",
-				125 + 80 * System.Math.Cos(angle), 125 + 80 * System.Math.Sin(angle), i == 0 ? "began" : "moved"), "frames 1");
-		}
-	}
-
 	[Fact]
 	public void Job09_DrivingTheGokart()
 	{

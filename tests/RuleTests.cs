@@ -86,13 +86,7 @@ public class RuleTests : Game
 	public void TheSteeringWheelStopsAt36AndComesBackByTwo()
 	{
 		Run("load T1_1");
-		for (int turn = 0; turn < 2; turn++)
-			for (int i = 0; i < 36; i++)
-			{
-				double angle = (90 - i * 10) * System.Math.PI / 180;
-				Run(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch 1 {0} {1} {2}",
-					125 + 80 * System.Math.Cos(angle), 125 + 80 * System.Math.Sin(angle), turn + i == 0 ? "began" : "moved"), "frames 1");
-			}
+		TurnWheel(71);
 		Assert.Equal(36f, Wheel("gokart_car/tekerOnSol").steerAngle);
 		Run("touch 1 0 0 ended", "frames 1");
 		Assert.Equal(34f, Wheel("gokart_car/tekerOnSol").steerAngle);
