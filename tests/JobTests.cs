@@ -227,6 +227,9 @@ public class JobTests : Game
 		Run("collide trafficCar jeep", "frames 1");
 		Assert.Equal(0f, Wheel("trafficCar/tekerOnSol").motorTorque);
 		Assert.Equal(60f, Wheel("trafficCar/tekerOnSol").brakeTorque);
+		Run("trigger trafficCar devam", "frames 1");
+		Assert.Equal(0f, Wheel("trafficCar/tekerArkaSol").brakeTorque);
+		Assert.True(Wheel("trafficCar/tekerArkaSol").motorTorque < 0);
 		Run("trigger barrier jeep", "collide elevator jeep", "frames 40");
 		Assert.Equal(270f, Find("barrier/giriscikis").transform.localEulerAngles.z);
 		Assert.Equal(10f, At("elevator").y);
@@ -369,6 +372,8 @@ public class JobTests : Game
 		Assert.Equal("True", Text("Label"));
 		Run("touch 1 730 100 ended", "touch 2 585 60 ended", "frames 2");
 		Assert.Equal("False", Text("Label"));
+		Run("touch 1 730 100 began", "frames 1", "touch 1 400 300 moved", "frames 1", "touch 1 400 300 ended", "frames 1");
+		Assert.True(pedals.isGaz());
 		Run("touch 3 200 200 began", "frames 1", "touch 3 220 200 moved", "frames 1");
 		Assert.Equal(0.8f, Get<touchManager>("touchManager").difAngle, 3);
 		Run("mouse 200 200", "frames 1", "mouse 190 210", "frames 1");

@@ -18,6 +18,7 @@ public class touchGasFren : MonoBehaviour {
 
     bool touchGaz = true;
     bool touchFren = true;
+    int gazFinger, frenFinger;
 
     bool gear = true;
 
@@ -59,9 +60,11 @@ public class touchGasFren : MonoBehaviour {
                 if (td.phase == TouchPhase.Began) {
                     if (isTouch(td)) {
                         touchGaz = false;
+                        gazFinger = td.fingerId;
                     }
                     else if (IsTouchFren(td)) {
                             touchFren = false;
+                            frenFinger = td.fingerId;
                         }
                     else if (IsTouchGear(td)) {
                         this.gear = !this.gear;
@@ -70,18 +73,18 @@ public class touchGasFren : MonoBehaviour {
                 }
 
                 if (td.phase == TouchPhase.Ended) {
-                    if (isTouch(td)) {
+                    if (!touchGaz && td.fingerId == gazFinger) {
                         touchGaz = true;
-                    } else if (IsTouchFren(td)) {
+                    } else if (!touchFren && td.fingerId == frenFinger) {
                         touchFren = true;
                     }
                 }
 
                 if (td.phase == TouchPhase.Canceled) {
 
-                    if (isTouch(td)) {
+                    if (!touchGaz && td.fingerId == gazFinger) {
                         touchGaz = true;
-                    } else if (IsTouchFren(td)) {
+                    } else if (!touchFren && td.fingerId == frenFinger) {
                         touchFren = true;
                     }
 

@@ -107,6 +107,10 @@ public class animasyoncar : MonoBehaviour {
 		tekerOnSag.motorTorque = -(tourq*speedStep);
 		tekerArkaSag.motorTorque = -(tourq*speedStep);
 		tekerArkaSol.motorTorque = -(tourq*speedStep);
+		tekerArkaSag.brakeTorque = 0;
+		tekerArkaSol.brakeTorque = 0;
+		tekerOnSol.brakeTorque = 0;
+		tekerOnSag.brakeTorque = 0;
 
 		if(speedStep<1)
 			speedStep += .05f;
