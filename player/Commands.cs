@@ -96,7 +96,7 @@ public static class Commands
 					go.SendMessage("OnCollisionEnter", new Collision(other));
 				break;
 			case "trigger":
-				if ((go = Active(w[1])) != null && (other = Active(w[2])) != null && go.GetComponent<Collider>() != null)
+				if ((go = Active(w[1])) != null && (other = Active(w[2])) != null && go.GetComponent<Collider>() != null && other.GetComponent<Collider>() != null)
 					go.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
 				break;
 			case "platform":

@@ -45,7 +45,7 @@ public class CarControl : MonoBehaviour
         if(GameObject.Find("Interstitials") == null)
         {
             GameObject go = new GameObject();
-            go.transform.name = "adNetworks";
+            go.transform.name = "Interstitials";
             go.AddComponent("Interstitials");
             Setting.adsLoaded = true;
         }
@@ -338,5 +338,10 @@ public class CarControl : MonoBehaviour
         tekerArkaSol.brakeTorque = 0;
         tekerOnSag.brakeTorque = 0;
         tekerOnSol.brakeTorque = 0;
+    }
+
+    void OnDestroy()
+    {
+        timer.Dispose();
     }
 }

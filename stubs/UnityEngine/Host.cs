@@ -82,6 +82,8 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour b in Running())
 				Call(b, "OnDisable");
+			foreach (MonoBehaviour b in Running())
+				Call(b, "OnDestroy");
 			objects.Clear();
 			scene = pending;
 			pending = null;

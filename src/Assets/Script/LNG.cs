@@ -14,8 +14,8 @@ public static class LNG
     public const int BUY_THEMA3= 9;
     public const int OPENTHEMA = 10;
     public const int ENDTHEMA = 11;
-    public const int STAR = 12;
-    public const int LEVEL_LNG = 13;
+    public const int STAR = 13;
+    public const int LEVEL_LNG = 12;
     public const int CRASH = 14;
     public const int PAUSE = 15;
     public const int THM2_INFO = 16;

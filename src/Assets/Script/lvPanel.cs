@@ -71,7 +71,7 @@ public class lvPanel : MonoBehaviour {
         _backUI.hoverSprite = "lsNavigation_disable";
         _backUI.pressedSprite = "lsNavigation_disable";
         _nextUI.normalSprite = "lsNavigation_norm";
-        _nextUI.normalSprite = "lsNavigation_norm";
+        _nextUI.pressedSprite = "lsNavigation_norm";
         _nextUI.hoverSprite = "lsNavigation_click";
 
 
@@ -305,7 +305,7 @@ public class lvPanel : MonoBehaviour {
         else
         {
             _backUI.normalSprite = "lsNavigation_norm";
-            _backUI.normalSprite = "lsNavigation_norm";
+            _backUI.pressedSprite = "lsNavigation_norm";
             _backUI.hoverSprite = "lsNavigation_click";
         }
 
@@ -328,7 +328,7 @@ public class lvPanel : MonoBehaviour {
         else
         {
             _nextUI.normalSprite = "lsNavigation_norm";
-            _nextUI.normalSprite = "lsNavigation_norm";
+            _nextUI.pressedSprite = "lsNavigation_norm";
             _nextUI.hoverSprite = "lsNavigation_click";
         }
         _nextUI.enabled = true;

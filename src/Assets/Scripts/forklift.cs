@@ -53,7 +53,7 @@ public class forklift : MonoBehaviour {
 
         if (GameObject.Find("Interstitials") == null) {
             GameObject go = new GameObject();
-            go.transform.name = "adNetworks";
+            go.transform.name = "Interstitials";
             go.AddComponent("Interstitials");
             Setting.adsLoaded = true;
         }
@@ -407,5 +407,9 @@ public class forklift : MonoBehaviour {
         tekerOnSag.brakeTorque = 0;
         tekerOnSol.brakeTorque = 0;
 
+    }
+
+    void OnDestroy() {
+        timer.Dispose();
     }
 }

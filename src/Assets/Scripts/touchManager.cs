@@ -58,7 +58,7 @@ public class touchManager : MonoBehaviour {
 
             nAngle = Mathf.Round(nAngle);
 
-            if (nAngle > 0 && nAngle < -20) {
+            if (nAngle < 0 && nAngle > -20) {
                 nAngle = 0;
             }
 
