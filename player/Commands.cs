@@ -43,6 +43,7 @@ public static class Commands
 	static void Do(string[] w)
 	{
 		GameObject go, other;
+		Collider collider;
 		switch (w[0])
 		{
 			case "load":
@@ -96,8 +97,8 @@ public static class Commands
 					go.SendMessage("OnCollisionEnter", new Collision(other));
 				break;
 			case "trigger":
-				if ((go = Active(w[1])) != null && (other = Active(w[2])) != null && go.GetComponent<Collider>() != null && other.GetComponent<Collider>() != null)
-					go.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+				if ((go = Active(w[1])) != null && (other = Active(w[2])) != null && go.GetComponent<Collider>() != null && (collider = other.GetComponent<Collider>()) != null)
+					go.SendMessage("OnTriggerEnter", collider);
 				break;
 			case "platform":
 				Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), w[1], true);
