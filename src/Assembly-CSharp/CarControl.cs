@@ -290,7 +290,7 @@ public class CarControl : MonoBehaviour
             GameObject.Find("direksiyonControl").SetActive(false);
             lt.intensity = 0.2f;
             this.gameover.SetActive(true);
-            GameObject.Find("gameover/Label").GetComponent<UILabel>().text = LNG.LNG_TABLE[PlayerPrefs.GetInt("LANG", 0), 14];
+            GameObject.Find("gameover/Label").GetComponent<UILabel>().text = LNG.LNG_TABLE[PlayerPrefs.GetInt("LANG", 0), LNG.CRASH];
             crashSound.Play();
             motorSound.volume = 0f;
         }

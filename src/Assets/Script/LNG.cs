@@ -37,13 +37,13 @@ public static class LNG
         
         try
         {
-            GameObject.Find("lbStart").GetComponent<UILabel>().text = LNG_TABLE[lang, 0];
-            GameObject.Find("lbSetting").GetComponent<UILabel>().text = LNG_TABLE[lang, 1];
-            GameObject.Find("sound_label").GetComponent<UILabel>().text = LNG_TABLE[lang, 2];
-            GameObject.Find("language_label").GetComponent<UILabel>().text = LNG_TABLE[lang, 6];
-            GameObject.Find("controls_label").GetComponent<UILabel>().text = LNG_TABLE[lang, 3];
-            GameObject.Find("lbBuy_thema2").GetComponent<UILabel>().text = LNG_TABLE[lang, 8];
-            GameObject.Find("lbBuy_thema3").GetComponent<UILabel>().text = LNG_TABLE[lang, 9];
+            GameObject.Find("lbStart").GetComponent<UILabel>().text = LNG_TABLE[lang, START];
+            GameObject.Find("lbSetting").GetComponent<UILabel>().text = LNG_TABLE[lang, SETTING];
+            GameObject.Find("sound_label").GetComponent<UILabel>().text = LNG_TABLE[lang, SOUND];
+            GameObject.Find("language_label").GetComponent<UILabel>().text = LNG_TABLE[lang, LANGUAGE];
+            GameObject.Find("controls_label").GetComponent<UILabel>().text = LNG_TABLE[lang, CONTROL];
+            GameObject.Find("lbBuy_thema2").GetComponent<UILabel>().text = LNG_TABLE[lang, BUY_THEMA2];
+            GameObject.Find("lbBuy_thema3").GetComponent<UILabel>().text = LNG_TABLE[lang, BUY_THEMA3];
         }catch{
                 
         }

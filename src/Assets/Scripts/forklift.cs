@@ -310,7 +310,7 @@ public class forklift : MonoBehaviour {
             GameObject.Find("direksiyonControl").SetActive(false);
             scene.intensity = 0.2f;
             gameover.SetActive(true);
-            GameObject.Find("gameover/Label").GetComponent<UILabel>().text = LNG.LNG_TABLE[PlayerPrefs.GetInt("LANG", 0), 14];
+            GameObject.Find("gameover/Label").GetComponent<UILabel>().text = LNG.LNG_TABLE[PlayerPrefs.GetInt("LANG", 0), LNG.CRASH];
             crashSound.Play();
             motorSound.volume = 0;
         }

@@ -71,7 +71,7 @@ public class finishpanel : MonoBehaviour
 	public void ShowStars (int levelNo, ulong time, int thema)
 	{
 		lng = PlayerPrefs.GetInt ("LANG", 0);
-		GameObject.Find ("lbSucc").GetComponent<UILabel> ().text = LNG.LNG_TABLE [lng, 7];
+		GameObject.Find ("lbSucc").GetComponent<UILabel> ().text = LNG.LNG_TABLE [lng, LNG.SUCCEED];
 		GameObject.Find ("labelSN").GetComponent<UILabel> ().text = time.ToString ("000") + "\"";
 		star1.SetActive (false);
 		star2.SetActive (false);
@@ -229,7 +229,7 @@ public class finishpanel : MonoBehaviour
 		UISprite s=NGUITools.AddWidget<UISprite>(fin);
 		UILabel l=GameObject.Find("labelSN").GetComponent<UILabel>();
 		UILabel l2=NGUITools.AddWidget<UILabel>(fin);
-		l2.text=LNG.LNG_TABLE[lng, 10];
+		l2.text=LNG.LNG_TABLE[lng, LNG.OPENTHEMA];
 		l2.font=l.font;
 		l2.color=Color.black;
 		l2.transform.localPosition=new Vector3(0,210,0);
@@ -251,7 +251,7 @@ public class finishpanel : MonoBehaviour
 		UISprite s=NGUITools.AddWidget<UISprite>(fin);
 		UILabel l=GameObject.Find("labelSN").GetComponent<UILabel>();
 		UILabel l2=NGUITools.AddWidget<UILabel>(fin);
-		l2.text=LNG.LNG_TABLE[lng, 11];
+		l2.text=LNG.LNG_TABLE[lng, LNG.ENDTHEMA];
 		l2.font=l.font;
 		l2.color=Color.black;
 		l2.transform.localPosition=new Vector3(0,210,0);

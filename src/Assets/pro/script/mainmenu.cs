@@ -926,21 +926,21 @@ public class mainmenu : MonoBehaviour {
 	{
 		int lang = PlayerPrefs.GetInt ("LANG",0);
 		
-		mainmenuMoreGame.text = LNG.LNG_TABLE [lang,23];
-		mainmenuRate.text = LNG.LNG_TABLE [lang,18];
-		labelRateTh2.text = LNG.LNG_TABLE [lang,18];
-		labelBuyTh2.text = LNG.LNG_TABLE [lang,8];
-		labelBuyTh3.text = LNG.LNG_TABLE [lang,20];
-		labelInfoTh2.text = LNG.LNG_TABLE [lang,16];
-		labelInfoTh3.text = LNG.LNG_TABLE [lang,17];
-		labelVeyaTh1.text = LNG.LNG_TABLE [lang,19];
-		labelVeyaTh2.text = LNG.LNG_TABLE [lang,19];
+		mainmenuMoreGame.text = LNG.LNG_TABLE [lang,LNG.MOREGAME];
+		mainmenuRate.text = LNG.LNG_TABLE [lang,LNG.RATEUS];
+		labelRateTh2.text = LNG.LNG_TABLE [lang,LNG.RATEUS];
+		labelBuyTh2.text = LNG.LNG_TABLE [lang,LNG.BUY_THEMA2];
+		labelBuyTh3.text = LNG.LNG_TABLE [lang,LNG.BUY_THEMA3_ALT];
+		labelInfoTh2.text = LNG.LNG_TABLE [lang,LNG.THM2_INFO];
+		labelInfoTh3.text = LNG.LNG_TABLE [lang,LNG.THM3_INFO];
+		labelVeyaTh1.text = LNG.LNG_TABLE [lang,LNG.OR_POPUP];
+		labelVeyaTh2.text = LNG.LNG_TABLE [lang,LNG.OR_POPUP];
 		
-		labelBuyPopupTh3.text = LNG.LNG_TABLE [lang,9];
+		labelBuyPopupTh3.text = LNG.LNG_TABLE [lang,LNG.BUY_THEMA3];
 		
-		ratePanelText.text = LNG.LNG_TABLE [lang,21];
-		rateYes.text = LNG.LNG_TABLE [lang,18];
-		rateNo.text = LNG.LNG_TABLE [lang,22];
+		ratePanelText.text = LNG.LNG_TABLE [lang,LNG.RATE_INFO];
+		rateYes.text = LNG.LNG_TABLE [lang,LNG.RATEUS];
+		rateNo.text = LNG.LNG_TABLE [lang,LNG.RATENO];
 			
 	}
 	

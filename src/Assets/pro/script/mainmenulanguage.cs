@@ -8,11 +8,11 @@ public class mainmenulanguage : MonoBehaviour {
 	{
 		int lang = PlayerPrefs.GetInt("LANG",0);
 		
-		GameObject.Find("lbStart").GetComponent<UILabel>().text = LNG.LNG_TABLE[lang,0];
-		GameObject.Find("lbSetting").GetComponent<UILabel>().text = LNG.LNG_TABLE[lang,1];
-		GameObject.Find("sound_label").GetComponent<UILabel>().text = LNG.LNG_TABLE [lang,2];
-		GameObject.Find("language_label").GetComponent<UILabel>().text = LNG.LNG_TABLE [lang,6];
-		GameObject.Find("controls_label").GetComponent<UILabel>().text = LNG.LNG_TABLE [lang,3];
-		GameObject.Find("lbBuy_thema3").GetComponent<UILabel>().text = LNG.LNG_TABLE[lang,9];
+		GameObject.Find("lbStart").GetComponent<UILabel>().text = LNG.LNG_TABLE[lang,LNG.START];
+		GameObject.Find("lbSetting").GetComponent<UILabel>().text = LNG.LNG_TABLE[lang,LNG.SETTING];
+		GameObject.Find("sound_label").GetComponent<UILabel>().text = LNG.LNG_TABLE [lang,LNG.SOUND];
+		GameObject.Find("language_label").GetComponent<UILabel>().text = LNG.LNG_TABLE [lang,LNG.LANGUAGE];
+		GameObject.Find("controls_label").GetComponent<UILabel>().text = LNG.LNG_TABLE [lang,LNG.CONTROL];
+		GameObject.Find("lbBuy_thema3").GetComponent<UILabel>().text = LNG.LNG_TABLE[lang,LNG.BUY_THEMA3];
 	}
 }

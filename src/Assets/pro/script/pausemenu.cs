@@ -23,7 +23,7 @@ public class pausemenu : MonoBehaviour {
 			pauseView.SetActive(state);
 			if (state==true)
 			{
-				GameObject.Find("pauseback/lbPause").GetComponent<UILabel>().text = LNG.LNG_TABLE[PlayerPrefs.GetInt("LANG",0),15];
+				GameObject.Find("pauseback/lbPause").GetComponent<UILabel>().text = LNG.LNG_TABLE[PlayerPrefs.GetInt("LANG",0),LNG.PAUSE];
 			}
 		}
 		else
