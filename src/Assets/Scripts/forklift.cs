@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using System.Timers;
 
@@ -49,7 +48,7 @@ public class forklift : MonoBehaviour {
 
     void Start () {
 
-        float isSound = PlayerPrefs.GetFloat("SOUND", 1);
+        float soundValue = PlayerPrefs.GetFloat("SOUND", 1);
 
         if (GameObject.Find("Interstitials") == null) {
             GameObject go = new GameObject();
@@ -69,17 +68,17 @@ public class forklift : MonoBehaviour {
         CarCollision = false;
         finish = false;
 
-        motorSound = GetComponents<AudioSource>()[0] as AudioSource;
-        crashSound = GetComponents<AudioSource>()[1] as AudioSource;
-        finishSound = GetComponents<AudioSource>()[2] as AudioSource;
-        yukBirak = GetComponents<AudioSource>()[3] as AudioSource;
-        backSound = GetComponents<AudioSource>()[4] as AudioSource;
+        motorSound = GetComponents<AudioSource>()[0];
+        crashSound = GetComponents<AudioSource>()[1];
+        finishSound = GetComponents<AudioSource>()[2];
+        yukBirak = GetComponents<AudioSource>()[3];
+        backSound = GetComponents<AudioSource>()[4];
 
-        motorSound.volume = isSound;
-        crashSound.volume = isSound;
-        finishSound.volume = isSound;
-        yukBirak.volume = isSound;
-        backSound.volume = isSound;
+        motorSound.volume = soundValue;
+        crashSound.volume = soundValue;
+        finishSound.volume = soundValue;
+        yukBirak.volume = soundValue;
+        backSound.volume = soundValue;
 
         if (Application.platform == RuntimePlatform.WindowsEditor) {
             debugEn = true;
@@ -302,13 +301,13 @@ public class forklift : MonoBehaviour {
 
         Interstitials.showAd();
         backSound.Stop();
-        Light scene = GameObject.Find("Directional light").GetComponent<Light>();
+        Light lt = GameObject.Find("Directional light").GetComponent<Light>();
 
-        if (scene.intensity > 0.2f) {
+        if (lt.intensity > 0.2f) {
             GameObject.Find("camselect").SetActive(false);
             GameObject.Find("gazfren").SetActive(false);
             GameObject.Find("direksiyonControl").SetActive(false);
-            scene.intensity = 0.2f;
+            lt.intensity = 0.2f;
             gameover.SetActive(true);
             GameObject.Find("gameover/Label").GetComponent<UILabel>().text = LNG.LNG_TABLE[PlayerPrefs.GetInt("LANG", 0), LNG.CRASH];
             crashSound.Play();
@@ -318,13 +317,13 @@ public class forklift : MonoBehaviour {
 
     void SoftLight() {
 
-        Light scene = GameObject.Find("Directional light").GetComponent<Light>();
+        Light lt = GameObject.Find("Directional light").GetComponent<Light>();
 
-        if (scene.intensity > 0.2f) {
+        if (lt.intensity > 0.2f) {
             GameObject.Find("camselect").SetActive(false);
             GameObject.Find("gazfren").SetActive(false);
             GameObject.Find("direksiyonControl").SetActive(false);
-            scene.intensity = 0.2f;
+            lt.intensity = 0.2f;
             finishpanel.SetActive(true);
             finishpanel.GetComponent<finishpanel>().ShowStars(level, totalTime, 3);
             totalTime = 0;
