@@ -110,8 +110,7 @@ public class finishpanel : MonoBehaviour
 			}
 			else
 			{
-				int slz=PlayerPrefs.GetInt ("THEMA_"+thema.ToString ()+"_LEVEL_"+levelNo.ToString (), 0);
-				PlayerPrefs.SetInt ("TOTALSTARS" + thema.ToString (), ts-slz);
+				PlayerPrefs.SetInt ("TOTALSTARS" + thema.ToString (), ts-sl);
 				
 			}
 			
@@ -120,7 +119,7 @@ public class finishpanel : MonoBehaviour
 
 
 			isEndThema(thema,levelNo);
-			iSOpenThema(thema);
+			isOpenThema(thema);
 		} else if (time <= totsec2 && time > totsec) {
 			ts += 2;
 			curPos = pos2;
@@ -135,12 +134,11 @@ public class finishpanel : MonoBehaviour
 			}
 			else if(sl<2)
 			{
-				int slz=PlayerPrefs.GetInt ("THEMA_"+thema.ToString ()+"_LEVEL_"+levelNo.ToString (), 0);
-				PlayerPrefs.SetInt ("TOTALSTARS" + thema.ToString (), ts-slz);
+				PlayerPrefs.SetInt ("TOTALSTARS" + thema.ToString (), ts-sl);
 				PlayerPrefs.SetInt ("THEMA_"+thema.ToString ()+"_LEVEL_"+levelNo.ToString (), 2);
 			}
 			isEndThema(thema,levelNo);
-			iSOpenThema(thema);
+			isOpenThema(thema);
 		} else if (time > totsec2) {
 			ts += 1;
 			curPos = pos1;
@@ -155,16 +153,15 @@ public class finishpanel : MonoBehaviour
 			}
 			else if(sl<1)
 			{
-				int slz=PlayerPrefs.GetInt ("THEMA_"+thema.ToString ()+"_LEVEL_"+levelNo.ToString (), 0);
-				PlayerPrefs.SetInt ("TOTALSTARS" + thema.ToString (), ts-slz);
+				PlayerPrefs.SetInt ("TOTALSTARS" + thema.ToString (), ts-sl);
 				PlayerPrefs.SetInt ("THEMA_"+thema.ToString ()+"_LEVEL_"+levelNo.ToString (), 1);
 			}
 			isEndThema(thema,levelNo);
-			iSOpenThema(thema);
+			isOpenThema(thema);
 		}
 		
 	}
-	void iSOpenThema(int thema ){
+	void isOpenThema(int thema ){
 
 		Debug.Log ("==============> Stars.... thema "+ thema.ToString ());
 		Debug.Log ("==============> Stars.... thema "+ thema.ToString ());
@@ -182,9 +179,9 @@ public class finishpanel : MonoBehaviour
 
 				if(PlayerPrefs.GetInt("THEMA2OPENINFO",0)==0){
 
-					int star1or2=PlayerPrefs.GetInt ("TOTALSTARS1",0);
+					int stars=PlayerPrefs.GetInt ("TOTALSTARS1",0);
 
-					if(star1or2>=50){
+					if(stars>=50){
 					
 						PlayerPrefs.SetInt ("THEMA2OPENINFO",1);	
 						OpenThema("THEMA 2 ACILDI !");
@@ -205,11 +202,11 @@ public class finishpanel : MonoBehaviour
 
 				if(PlayerPrefs.GetInt("THEMA3OPENINFO",0)==0){
 
-					int star1or2=PlayerPrefs.GetInt ("TOTALSTARS1",0);
+					int stars=PlayerPrefs.GetInt ("TOTALSTARS1",0);
 
-					int star2or2=PlayerPrefs.GetInt ("TOTALSTARS2",0);
+					int stars2=PlayerPrefs.GetInt ("TOTALSTARS2",0);
 
-					if((star2or2+star1or2)>=130){
+					if((stars2+stars)>=130){
 							
 						PlayerPrefs.SetInt ("THEMA3OPENINFO",1);	
 						OpenThema("THEMA 3 ACILDI !");
