@@ -3,11 +3,11 @@ using BrireVel;
 using UnityEngine;
 using Xunit;
 
-/// One short test a job of shared/JOBS.md, driven through the player's scenes.
+/// One short test a job of the game, driven through the player's scenes.
 public class JobTests : Game
 {
 	[Fact]
-	public void Job01_StartOpensTheMenuInEnglishAndAsksTheServices()
+	public void StartOpensTheMenuInEnglishAndAsksTheServices()
 	{
 		Run("load newmenu", "frames 60");
 		Assert.Equal("START", Text("lbStart"));
@@ -24,7 +24,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job02_MenuNavigationStepsBackOneScreenAtATime()
+	public void MenuNavigationStepsBackOneScreenAtATime()
 	{
 		Run("load newmenu", "frames 60", "click btnStart", "frames 60");
 		Assert.Equal(new Vector3(-300, 0, 0), At("thema02"));
@@ -46,7 +46,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job03_ThemesUnlockByStars()
+	public void ThemesUnlockByStars()
 	{
 		Run("load newmenu");
 		Assert.Equal("thema_1_lock", Sprite("thema01"));
@@ -73,7 +73,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job04_LevelSelectOpensPlayedAndNextLevelsOnly()
+	public void LevelSelectOpensPlayedAndNextLevelsOnly()
 	{
 		PlayerPrefs.SetInt("LASTLEVEL_1", 2);
 		PlayerPrefs.SetInt("THEMA_1_LEVEL_1", 3);
@@ -97,7 +97,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job05_SettingsSwitchLanguageControlAndSound()
+	public void SettingsSwitchLanguageControlAndSound()
 	{
 		Run("load newmenu", "frames 60", "click btnSetting", "frames 60", "click lang_tr");
 		Assert.Equal("BASLAT", Text("lbStart"));
@@ -116,7 +116,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job06_BuyingAThemeFailsUnpaidAndUnlocksOncePaid()
+	public void BuyingAThemeFailsUnpaidAndUnlocksOncePaid()
 	{
 		Run("load newmenu", "click buy_thema3", "frames 1");
 		Assert.Contains("purchase failed", output.ToString());
@@ -136,7 +136,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job07_RateUsMoreGamesAndTheAdIcon()
+	public void RateUsMoreGamesAndTheAdIcon()
 	{
 		PlayerPrefs.SetInt("PlayCount", 6);
 		Run("load newmenu");
@@ -161,7 +161,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job08_TheOlderMenuOpensALevelAndItsSettings()
+	public void TheOlderMenuOpensALevelAndItsSettings()
 	{
 		Run("load start");
 		Assert.Equal("START", Text("lbStart"));
@@ -186,7 +186,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job09_DrivingTheGokart()
+	public void DrivingTheGokart()
 	{
 		Run("load T1_1", "click camselect");
 		TurnWheel(6);
@@ -214,7 +214,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job10_DrivingTheJeepWithTraffic()
+	public void DrivingTheJeepWithTraffic()
 	{
 		Run("load T2_1", "touch 2 720 100 began", "frames 5");
 		Assert.True(Wheel("jeep/tekerOnSol").motorTorque < 0);
@@ -236,7 +236,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job11_DrivingTheForkliftAndDroppingItsLoad()
+	public void DrivingTheForkliftAndDroppingItsLoad()
 	{
 		Run("load T3_1");
 		TurnWheel(6);
@@ -256,7 +256,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job12_CrashShowsGameOver()
+	public void CrashShowsGameOver()
 	{
 		PlayerPrefs.SetInt("LANG", 1);
 		Run("load T1_1", "collide gokart_car engel", "frames 1");
@@ -270,7 +270,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job13_FinishShowsStarsAndStoresProgress()
+	public void FinishShowsStarsAndStoresProgress()
 	{
 		PlayerPrefs.SetInt("LANG", 1);
 		Run("load T1_1", "collide gokart_car finish");
@@ -290,7 +290,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job14_AfterALevelNextReplayOrMenu()
+	public void AfterALevelNextReplayOrMenu()
 	{
 		Run("load T1_1", "collide gokart_car finish", "click btn_next", "frames 1");
 		Assert.Equal("T1_2", Host.scene);
@@ -309,7 +309,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job15_PauseContinueAndPauseAgain()
+	public void PauseContinueAndPauseAgain()
 	{
 		Run("load T2_1", "click pause");
 		Assert.Equal("PAUSE", Text("pauseback/lbPause"));
@@ -331,7 +331,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job16_CamerasAndTheirZoom()
+	public void CamerasAndTheirZoom()
 	{
 		Run("load T1_1", "click camselect", "frames 40");
 		Assert.Equal(new Vector3(0, 160, 0), At("camcontrolpanel"));
@@ -349,7 +349,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job17_KeyboardDrivingInTheEditor()
+	public void KeyboardDrivingInTheEditor()
 	{
 		Run("platform WindowsEditor", "load T3_1", "axis Vertical 1", "axis Horizontal 1", "hold space", "frames 1");
 		foreach (string wheel in new[] { "tekerOnSol", "tekerOnSag", "tekerArkaSol", "tekerArkaSag" })
@@ -362,7 +362,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job18_TheControlTries()
+	public void TheControlTries()
 	{
 		Run("load test", "touch 1 730 100 began", "touch 2 585 60 began", "frames 5");
 		touchGasFren pedals = Get<touchGasFren>("touchGasFren");
@@ -384,7 +384,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job19_UserPrefsStoreEncodedAndMovePlainKeys()
+	public void UserPrefsStoreEncodedAndMovePlainKeys()
 	{
 		UserPrefs.SetInt("coins", -42);
 		UserPrefs.SetFloat("volume", 0.25f);
@@ -409,7 +409,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void Job20_ToolsMeasureAndHitTest()
+	public void ToolsMeasureAndHitTest()
 	{
 		Assert.Equal(100f, Tools.GetNewSize(50, 200));
 		Assert.Equal(350f, Tools.GetCenter_X(100, 800));
