@@ -72,22 +72,12 @@ public class touchGasFren : MonoBehaviour {
                     }
                 }
 
-                if (td.phase == TouchPhase.Ended) {
+                if (td.phase == TouchPhase.Ended || td.phase == TouchPhase.Canceled) {
                     if (!touchGaz && td.fingerId == gazFinger) {
                         touchGaz = true;
                     } else if (!touchFren && td.fingerId == frenFinger) {
                         touchFren = true;
                     }
-                }
-
-                if (td.phase == TouchPhase.Canceled) {
-
-                    if (!touchGaz && td.fingerId == gazFinger) {
-                        touchGaz = true;
-                    } else if (!touchFren && td.fingerId == frenFinger) {
-                        touchFren = true;
-                    }
-
                 }
                 
             }
